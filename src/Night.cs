@@ -1,0 +1,23 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+[System.Serializable]
+public class Night
+{
+    public List<EnemyWave> waves;
+
+    /// <summary>
+    /// Starts with an empty list, not null, so waves can be added immediately.
+    /// </summary>
+    public Night()
+    {
+        waves = new List<EnemyWave>();
+    }
+}
+
+[System.Serializable]
+public class EnemyGroup
+{
+    public GameObject EnemyPrefab;
+    public int count;
+}
