@@ -21,3 +21,12 @@ public class EnemyGroup
     public GameObject EnemyPrefab;
     public int count;
 }
+
+/// <summary>
+/// One wave of a night: the groups of enemies it sends.
+/// </summary>
+[System.Serializable]
+public class EnemyWave
+{
+    public List<EnemyGroup> groups;
+}
