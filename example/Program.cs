@@ -50,7 +50,8 @@ int frame = 0;
 string line;
 while ((line = Console.ReadLine()) != null)
 {
-    Input.keysDown = Enum.GetValues<KeyCode>().Where(key => line.ToUpperInvariant().Contains(key.ToString())).ToArray();
+    string letters = line.ToUpperInvariant();
+    Input.keysDown = Enum.GetValues<KeyCode>().Where(key => letters.Contains(key.ToString())).ToArray();
     Console.WriteLine($"Frame {++frame}, keys down: {string.Join(" ", Input.keysDown)}");
     foreach (GameObject gameObject in scene)
     {
